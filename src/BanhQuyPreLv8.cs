@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// Placed cookie. Dragging it out of the "xepdo" area drops it and calls XoaListBanh with its
+/// count.
+/// </summary>
+public class BanhQuyPreLv8 : MonoBehaviour
+{
+    public int count;
+    bool check;
+    Level8Manager level;
+    void Start()
+    {
+        level = FindObjectOfType<Level8Manager>();
+    }
+
+    void OnMouseDrag()
+    {
+        if (!check)
+        {
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
+            Vector3 objPos = Camera.main.ScreenToWorldPoint(mousePos);
+            transform.position = objPos;
+        }
+    }
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.tag == "xepdo")
+        {
+            // check stops further dragging. Gravity and unparenting let the cookie fall away from
+            // the container.
+            check = true;
+            GetComponent<Rigidbody2D>().gravityScale = 1f;
+            transform.parent = null;
+            level.XoaListBanh(count);
+        }
+    }
+
+}

@@ -1,0 +1,26 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class NextLevel : MonoBehaviour
+{
+    FinishLevel finish;
+    // Start is called before the first frame update
+     void Start()
+    {
+        finish = FindObjectOfType<FinishLevel>();
+    }
+
+
+    private void OnMouseDown()
+    {
+        StartCoroutine(Click());
+    }
+    IEnumerator Click()
+    {
+        iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.5f);
+        // Waiting the full 0.5 s lets the press shrink finish before the LoadLevel scene loads.
+        yield return new WaitForSeconds(0.5f);
+        finish.Next();
+    }
+}

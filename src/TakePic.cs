@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TakePic : UnityEngine.MonoBehaviour {
+	public Level9Manager level;
+
+	void OnMouseDown () {
+		 // The coroutine runs on this component, so deactivating this object stops it midway.
+		 StartCoroutine (level.TakePic ());
+	}
+}
