@@ -46,7 +46,7 @@ public class FinishLevel : MonoBehaviour
                 yield return new WaitForSeconds(0.3f);
             }
         }
-        else if (timeDone > 10 && timeDone < 15)
+        else if (timeDone >= 10 && timeDone <= 15)
         {
             for (int i = 0; i < star.Length - 1; i++)
             {

@@ -1,0 +1,120 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a clean engine, the game's statics as they were at load, a main camera,
+/// and an empty folder for Application.persistentDataPath.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    static Dictionary<FieldInfo, object> initialStatics;
+    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Host.Reset();
+        if (initialStatics == null)
+        {
+            initialStatics = new Dictionary<FieldInfo, object>();
+            foreach (Type type in typeof(SoundManager).Assembly.GetTypes())
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (!field.IsLiteral && !field.IsInitOnly) initialStatics[field] = field.GetValue(null);
+                }
+            }
+        }
+        foreach (var entry in initialStatics)
+        {
+            entry.Key.SetValue(null, entry.Value);
+            (entry.Value as IDictionary)?.Clear();
+        }
+        Application.persistentDataPath = dataPath;
+        GameObject camera = Obj("Main Camera", 0, 0);
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.AddComponent<Camera>();
+        // Kept across scene loads, so tests need not build a camera for every scene.
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+    }
+
+    protected static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent.transform);
+        go.transform.position = new Vector3(x, y, 0);
+        return go;
+    }
+
+    /// <summary>An object with a sprite, an animator and a collider, as most of the game's pieces have.</summary>
+    protected static GameObject Piece(string name, float x, float y, bool colliderOn = true, float radius = 0.5f, GameObject parent = null)
+    {
+        GameObject go = Obj(name, x, y, parent);
+        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<Animator>();
+        CircleCollider2D collider = go.AddComponent<CircleCollider2D>();
+        collider.radius = radius;
+        collider.enabled = colliderOn;
+        return go;
+    }
+
+    protected static GameObject Box(string name, float x, float y, float w, float h, bool colliderOn = true, string tag = "Untagged")
+    {
+        GameObject go = Obj(name, x, y);
+        go.tag = tag;
+        go.AddComponent<SpriteRenderer>();
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(w, h);
+        box.enabled = colliderOn;
+        return go;
+    }
+
+    protected static SoundManager Sound()
+    {
+        GameObject go = Obj("Sound");
+        go.AddComponent<AudioSource>();
+        SoundManager sound = go.AddComponent<SoundManager>();
+        sound.click = new AudioClip { name = "click" };
+        sound.moveBack = new AudioClip { name = "moveBack" };
+        sound.khenLamDung = new AudioClip { name = "khenLamDung" };
+        sound.khenDep = new AudioClip { name = "khenDep" };
+        sound.successOne = new AudioClip { name = "successOne" };
+        sound.chooseLevel = new AudioClip { name = "chooseLevel" };
+        sound.takePic = new AudioClip { name = "takePic" };
+        return sound;
+    }
+
+    /// <summary>The finish screen: its stars start at scale 0 and its buttons' colliders off.</summary>
+    protected static FinishLevel Finish(SoundManager sound, float moves = 8)
+    {
+        FinishLevel finish = Obj("Finish").AddComponent<FinishLevel>();
+        finish.sound = sound;
+        finish.countThaoTac = moves;
+        finish.star = new GameObject[3];
+        finish.button = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            finish.star[i] = Obj("star" + i);
+            finish.star[i].transform.localScale = Vector3.zero;
+            finish.button[i] = Piece("button" + i, -2 + 2 * i, -3, false);
+        }
+        return finish;
+    }
+
+    protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+    protected static Vector2 At(GameObject go) { return go.transform.position; }
+}
