@@ -31,5 +31,6 @@ public class SelectLevel : MonoBehaviour
         iTween.ScaleTo(gameObject, new Vector3(1, 1, 1), 0.5f);
 
         yield return new WaitForSeconds(0.5f);
+        SceneManager.LoadScene("LoadLevel");
     }
 }

@@ -87,7 +87,8 @@ public class SelectManager : MonoBehaviour {
         nowplay = PlayerPrefs.GetInt("nowplay");
 
         checkSound = SoundManager.checkSoundOff;
-
+        FirstStart();
+        StartCoroutine(Intro());
 
     }
 
