@@ -51,6 +51,11 @@ public class Level9Manager : MonoBehaviour {
 		}
 		UnityEngine.PlayerPrefs.SetInt ("LoadLoad", 2);
 		UnityEngine.PlayerPrefs.SetInt ("nowplay", 9);
+		// The cakes saved by Level 8 are found by name among the Resources prefabs; the list is
+		// cleared first, since a replay of this scene loads them again.
+		globalPrefabs.objectList.Clear ();
+		globalPrefabs.LoadAll ("");
+		DiaBanh ();
 		// panel[0] slides to panel[1]'s spot, then panel[2] to panel[3]'s; each wait covers its
 		// 0.5 s tween.
 		iTween.MoveTo(panel[0],panel[1].transform.position,0.5f);
