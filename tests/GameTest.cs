@@ -118,3 +118,13 @@ public abstract class GameTest : IDisposable
 
     protected static Vector2 At(GameObject go) { return go.transform.position; }
 }
+
+public static class Wiring
+{
+    /// <summary>Sets a public field by name, as a scene does.</summary>
+    public static T Set<T>(this T script, string field, object value) where T : MonoBehaviour
+    {
+        typeof(T).GetField(field).SetValue(script, value);
+        return script;
+    }
+}
