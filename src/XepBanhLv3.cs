@@ -63,7 +63,9 @@ public class XepBanhLv3 : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == "xepdo")
+        // Trigger messages reach a disabled script too, so a placed cake whose collider comes back
+        // on inside the tray must not take another slot.
+        if (this.enabled && other.tag == "xepdo")
         {
             check = true;
             GameObject particle = Instantiate(level.effect, khuon.transform.position, Quaternion.identity);
