@@ -5,6 +5,9 @@ using UnityEngine;
 public class CheckList : MonoBehaviour
 {
     public GameObject [] stick;
+  void Start(){
+      StartCoroutine(Stick());
+  }
   public IEnumerator Stick(){
       iTween.ScaleTo(gameObject, new Vector3(2f,2f,2f),0.5f);
       yield return new WaitForSeconds(0.5f);
