@@ -25,7 +25,9 @@ public class BanhQuyPreLv8 : MonoBehaviour
     }
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other.tag == "xepdo")
+        // A frozen piece (collider turned off by a tab or by Next) also gets the exit message, and
+        // must stay where it is.
+        if (other.tag == "xepdo" && GetComponent<CircleCollider2D>().enabled)
         {
             // check stops further dragging. Gravity and unparenting let the cookie fall away from
             // the container.

@@ -24,7 +24,9 @@ public class KeoPreLv8 : MonoBehaviour
     }
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other.tag == "xepdo")
+        // A frozen piece (collider turned off by a tab or by Next) also gets the exit message, and
+        // must stay where it is.
+        if (other.tag == "xepdo" && GetComponent<CircleCollider2D>().enabled)
         {
             // check stops further dragging. Gravity and unparenting let the candy fall away from
             // the container.

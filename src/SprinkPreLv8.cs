@@ -31,7 +31,9 @@ public class SprinkPreLv8 : MonoBehaviour
     /// </summary>
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other.tag == "xepdo")
+        // A frozen piece (collider turned off by a tab or by Next) also gets the exit message, and
+        // must stay where it is.
+        if (other.tag == "xepdo" && GetComponent<CircleCollider2D>().enabled)
         {
             check = true;
             GetComponent<Rigidbody2D>().gravityScale = 1;
