@@ -62,10 +62,6 @@ public class ScrollLv7 : MonoBehaviour
             distReposition[i] = center.GetComponent<RectTransform>().position.x - hop[i + amount].GetComponent<RectTransform>().position.x;
             distance[i] = Mathf.Abs(distReposition[i]);
 
-            if (Mathf.Min(distance) == distance[i])
-            {
-                minImgNum = i + amount;
-            }
             if (!checkThay)
             {
                 // Unless checkThay is set, only items closer than giatri to the centre get a live
@@ -82,6 +78,15 @@ public class ScrollLv7 : MonoBehaviour
             }
             
 
+        }
+
+        // Only once every distance is in, so the nearest item is found among all of them.
+        for (int i = 0; i < arrayLength; i++)
+        {
+            if (Mathf.Min(distance) == distance[i])
+            {
+                minImgNum = i + amount;
+            }
         }
 
         // StartDrag and EndDrag toggle this, so snapping waits until the drag ends.

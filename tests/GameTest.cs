@@ -124,7 +124,7 @@ public static class Wiring
     /// <summary>Sets a public field by name, as a scene does.</summary>
     public static T Set<T>(this T script, string field, object value) where T : MonoBehaviour
     {
-        typeof(T).GetField(field).SetValue(script, value);
+        script.GetType().GetField(field).SetValue(script, value);
         return script;
     }
 }
