@@ -114,6 +114,43 @@ public abstract class GameTest : IDisposable
         return finish;
     }
 
+    /// <summary>
+    /// Opens the scene and builds its level manager with the fields every level has, where it has
+    /// them: the sound, the finish screen, the effects (done and background start hidden), the
+    /// sound icons, the guide hand and the settings.
+    /// </summary>
+    protected static T Level<T>(string scene) where T : MonoBehaviour
+    {
+        Host.OpenScene(scene);
+        T level = Obj(scene).AddComponent<T>();
+        SoundManager sound = Sound();
+        level.GetType().GetField("sound")?.SetValue(level, sound);
+        level.GetType().GetField("finishLevel")?.SetValue(level, Finish(sound));
+        level.GetType().GetField("clickEffect")?.SetValue(level, Host.Asset(Obj("click effect")));
+        level.GetType().GetField("effect")?.SetValue(level, Host.Asset(Obj("effect")));
+        foreach (string name in new[] { "effectDone", "background", "soundOff", "soundOn", "tayhuongdan", "setting" })
+        {
+            GameObject go = Obj(name);
+            go.SetActive(name != "effectDone" && name != "background");
+            level.GetType().GetField(name)?.SetValue(level, go);
+        }
+        return level;
+    }
+
+    protected static GameObject Faded(string name)
+    {
+        GameObject go = Obj(name);
+        go.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        return go;
+    }
+
+    protected static Sprite[] Sprites(int count)
+    {
+        var sprites = new Sprite[count];
+        for (int i = 0; i < count; i++) sprites[i] = new Sprite { name = "sprite" + i };
+        return sprites;
+    }
+
     protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
 
     protected static Vector2 At(GameObject go) { return go.transform.position; }

@@ -3,13 +3,6 @@ using Xunit;
 
 public class Level2Tests : GameTest
 {
-    static GameObject Faded(string name)
-    {
-        GameObject go = Obj(name);
-        go.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-        return go;
-    }
-
     static GameObject Ingredient<T>(Level2Manager level, GameObject bowl, float x, string poured) where T : MonoBehaviour
     {
         GameObject go = Piece(typeof(T).Name, x, -4, false, 0.4f);
@@ -26,26 +19,14 @@ public class Level2Tests : GameTest
 
     void Build()
     {
-        Host.OpenScene("Level2");
-        SoundManager sound = Sound();
-        level = Obj("Level2").AddComponent<Level2Manager>();
-        level.sound = sound;
-        level.finishLevel = Finish(sound);
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.effectDone = Obj("done");
-        level.effectDone.SetActive(false);
-        level.background = Obj("background");
-        level.background.SetActive(false);
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
-        level.tayhuongdan = Obj("hand");
+        level = Level<Level2Manager>("Level2");
         bowl = Piece("bowl", 0, 0, false, 1);
         bowl.tag = "xepdo";
         level.batbot = new[] { bowl };
 
         holder = Obj("spoon holder", 3, -4);
         spoon = Piece("spoon", 3, -4, false, 0.4f, holder);
-        spoon.AddComponent<KhuayTayLv2>().Set("sound", sound).Set("target", bowl).Set("parent", holder);
+        spoon.AddComponent<KhuayTayLv2>().Set("sound", level.sound).Set("target", bowl).Set("parent", holder);
         tip = Piece("spoon tip", 3, -4.8f, true, 0.3f, spoon);
         tip.AddComponent<AudioSource>();
         batter = Piece("batter", 0, 0, false, 0.1f);

@@ -7,17 +7,7 @@ public class Level3Tests : GameTest
     public void MouldsAreFilledCountedAndStackedThenLevel4Loads()
     {
         Soluongbanh.kieu1 = 5;
-        Host.OpenScene("Level3");
-        SoundManager sound = Sound();
-        Level3Manager level = Obj("Level3").AddComponent<Level3Manager>();
-        level.sound = sound;
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.effect = Host.Asset(Obj("stack effect"));
-        level.effectDone = Obj("done");
-        level.effectDone.SetActive(false);
-        level.tayhuongdan = Obj("hand");
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
+        Level3Manager level = Level<Level3Manager>("Level3");
         GameObject tray = Box("tray", 0, 9, 5, 1.2f, false, "xepdo");
         level.khay = new[] { tray, Obj("tray in place", 0, 4.5f) };
         level.khayPos = new GameObject[4];

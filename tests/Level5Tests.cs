@@ -21,12 +21,7 @@ public class Level5Tests : GameTest
         Soluongbanh.kieu2 = 2;
         Soluongbanh.kieu4 = 1;
         Soluongbanh.checkKieu1 = true;
-        Host.OpenScene("Level5");
-        Level5Manager level = Obj("Level5").AddComponent<Level5Manager>();
-        level.sound = Sound();
-        level.tayhuongdan = Obj("hand");
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
+        Level5Manager level = Level<Level5Manager>("Level5");
         level.content = Obj("content");
         level.center = Obj("center");
         level.khoangcach = 1;

@@ -10,18 +10,9 @@ public class Level6And7Tests : GameTest
 
     static bool IsMade(int jar) { return (bool)typeof(Soluongbanh).GetField(Made[jar]).GetValue(null); }
 
-    static Sprite[] Sprites(int n) { var s = new Sprite[n]; for (int i = 0; i < n; i++) s[i] = new Sprite(); return s; }
-
     static Level6Manager Level6()
     {
-        Host.OpenScene("Level6");
-        Level6Manager level = Obj("Level6").AddComponent<Level6Manager>();
-        level.sound = Sound();
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.effect = Host.Asset(Obj("pour effect"));
-        level.tayhuongdan = Obj("hand");
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
+        Level6Manager level = Level<Level6Manager>("Level6");
         level.next = Piece("next", 4, 6, false);
         level.next.GetComponent<Animator>().enabled = false;
         level.kieubanh = new GameObject[4];
@@ -56,13 +47,6 @@ public class Level6And7Tests : GameTest
         return level;
     }
 
-    static GameObject Faded(string name)
-    {
-        GameObject go = Obj(name);
-        go.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-        return go;
-    }
-
     static GameObject Item<T>(Level7Manager level, GameObject bowl, float x, bool on) where T : MonoBehaviour
     {
         GameObject go = Piece(typeof(T).Name, x, -4, on, 0.4f);
@@ -84,12 +68,7 @@ public class Level6And7Tests : GameTest
         Assert.Equal("Level7", Scene);
         Assert.Equal(3, Soluongbanh.countPhache);
 
-        Level7Manager level = Obj("Level7").AddComponent<Level7Manager>();
-        level.sound = Sound();
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.tayhuongdan = Obj("hand");
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
+        Level7Manager level = Level<Level7Manager>("Level7");
         level.maunuoc = Piece("juice colour", 0, 0, false);
         level.changeSprite = Sprites(8);
         level.changeMauNuoc = Sprites(8);

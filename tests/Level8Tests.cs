@@ -29,16 +29,7 @@ public class Level8Tests : GameTest
         Soluongbanh.checkKieu2 = true;
         Soluongbanh.kieu2 = 2;
         Soluongbanh.countKem2 = 4;
-        Host.OpenScene("Level8");
-        SoundManager sound = Sound();
-        level = Obj("Level8").AddComponent<Level8Manager>();
-        level.sound = sound;
-        level.finishLevel = Finish(sound);
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.background = Obj("background");
-        level.background.SetActive(false);
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
+        level = Level<Level8Manager>("Level8");
         level.next = Piece("next", 4, 6, false);
         level.next.GetComponent<Animator>().enabled = false;
         level.next.AddComponent<NextLevel8>().level = level;
@@ -62,8 +53,8 @@ public class Level8Tests : GameTest
             level.kem3[i] = Piece("kem3 " + i, 0, 0, false);
             level.kem4[i] = Piece("kem4 " + i, 0, 0, false);
         }
-        level.kem = new[] { new Sprite(), new Sprite() };
-        level.funSprite = new[] { new Sprite(), new Sprite() };
+        level.kem = Sprites(2);
+        level.funSprite = Sprites(2);
         level.keoPre = Decorations<KeoPreLv8>("candy");
         level.banhquyPre = Decorations<BanhQuyPreLv8>("cookie");
         level.sprinkPre = Decorations<SprinkPreLv8>("sprinkle");

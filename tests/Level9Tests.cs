@@ -14,42 +14,27 @@ public class Level9Tests : GameTest
         return option;
     }
 
-    static Sprite[] Sprites(string name) { return new[] { new Sprite { name = name + "0" }, new Sprite { name = name + "1" } }; }
-
     [Fact]
     public void DecoratedCakesAreBoxedAndPhotographed()
     {
-        Host.OpenScene("Level9");
         for (int i = 1; i <= 4; i++) Host.AddResource("Prefabs", Host.Asset(Obj("cake" + i)));
         Soluongbanh.preString1 = "cake1";
         Soluongbanh.preString2 = "cake2";
         Soluongbanh.preString3 = "cake3";
         Soluongbanh.preString4 = "cake4";
 
-        SoundManager sound = Sound();
-        Level9Manager level = Obj("Level9").AddComponent<Level9Manager>();
-        level.sound = sound;
-        level.finishLevel = Finish(sound);
+        Level9Manager level = Level<Level9Manager>("Level9");
         level.take = Obj("Photo taker").AddComponent<TakePicture>();
-        level.clickEffect = Host.Asset(Obj("click effect"));
-        level.effectDone = Obj("done");
-        level.effectDone.SetActive(false);
-        level.background = Obj("background");
-        level.background.SetActive(false);
-        level.soundOff = Obj("sound off");
-        level.soundOn = Obj("sound on");
-        level.tayhuongdan = Obj("hand");
-        level.setting = Obj("settings");
         level.diabanh = new GameObject[5];
         for (int i = 0; i < 5; i++) level.diabanh[i] = Obj("plate" + i, -4 + 2 * i, 1);
         level.hop = Piece("box", 0, 0, false);
         level.nap = Piece("lid", 0, 0, false);
         level.no = Piece("bow", 0, 0, false);
         level.ruybang = Piece("ribbon", 0, 0, false);
-        level.hopSprite = Sprites("box");
-        level.napSprite = Sprites("lid");
-        level.noSprite = Sprites("bow");
-        level.ruybangSprite = Sprites("ribbon");
+        level.hopSprite = Sprites(2);
+        level.napSprite = Sprites(2);
+        level.noSprite = Sprites(2);
+        level.ruybangSprite = Sprites(2);
         level.uiChange = new[] { Obj("box options"), Obj("lid options") };
         level.panelTrangTri = new[] { Obj("box panel", 0, -8), Obj("lid panel", 0, -8) };
         level.panel = new[] { Obj("p0", 0, -8), Obj("p1", 0, -5), Obj("p2", 5, -6), Obj("p3", 0, -6) };
