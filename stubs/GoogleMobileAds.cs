@@ -17,19 +17,17 @@ namespace GoogleMobileAds.Api
         public static readonly AdSize SmartBanner = new AdSize();
     }
 
-    public enum AdPosition { Top, Bottom }
+    public enum AdPosition { Top }
 
     public class BannerView
     {
         /// <summary>Every banner built in this run, oldest first.</summary>
         public static readonly List<BannerView> created = new List<BannerView>();
 
-        public readonly string adUnitId;
         public bool isLoaded, isShown;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            this.adUnitId = adUnitId;
             created.Add(this);
         }
 
@@ -44,12 +42,10 @@ namespace GoogleMobileAds.Api
         /// <summary>Every interstitial built in this run, oldest first.</summary>
         public static readonly List<InterstitialAd> created = new List<InterstitialAd>();
 
-        public readonly string adUnitId;
         public bool isLoaded, isShown;
 
         public InterstitialAd(string adUnitId)
         {
-            this.adUnitId = adUnitId;
             created.Add(this);
         }
 

@@ -137,6 +137,28 @@ public abstract class GameTest : IDisposable
         return level;
     }
 
+    /// <summary>Pieces with their colliders off, all at the origin.</summary>
+    protected static GameObject[] Pieces(string name, int count)
+    {
+        var pieces = new GameObject[count];
+        for (int i = 0; i < count; i++) pieces[i] = Piece(name + i, 0, 0, false);
+        return pieces;
+    }
+
+    /// <summary>
+    /// A spoon in its holder, dragged by KhuayTayLv2 onto the bowl; returns its tip, 0.8 below it,
+    /// which holds the stirring script's collider and sound.
+    /// </summary>
+    protected static GameObject SpoonTip(SoundManager sound, GameObject bowl, float x, bool on)
+    {
+        GameObject holder = Obj("spoon holder", x, -4);
+        GameObject spoon = Piece("spoon", x, -4, on, 0.4f, holder);
+        spoon.AddComponent<KhuayTayLv2>().Set("sound", sound).Set("target", bowl).Set("parent", holder);
+        GameObject tip = Piece("spoon tip", x, -4.8f, true, 0.3f, spoon);
+        tip.AddComponent<AudioSource>();
+        return tip;
+    }
+
     protected static GameObject Faded(string name)
     {
         GameObject go = Obj(name);

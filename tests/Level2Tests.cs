@@ -24,11 +24,9 @@ public class Level2Tests : GameTest
         bowl.tag = "xepdo";
         level.batbot = new[] { bowl };
 
-        holder = Obj("spoon holder", 3, -4);
-        spoon = Piece("spoon", 3, -4, false, 0.4f, holder);
-        spoon.AddComponent<KhuayTayLv2>().Set("sound", level.sound).Set("target", bowl).Set("parent", holder);
-        tip = Piece("spoon tip", 3, -4.8f, true, 0.3f, spoon);
-        tip.AddComponent<AudioSource>();
+        tip = SpoonTip(level.sound, bowl, 3, false);
+        spoon = tip.transform.parent.gameObject;
+        holder = spoon.transform.parent.gameObject;
         batter = Piece("batter", 0, 0, false, 0.1f);
         batter.GetComponent<SpriteRenderer>().enabled = false;
 

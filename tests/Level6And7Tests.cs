@@ -21,17 +21,10 @@ public class Level6And7Tests : GameTest
             level.kieubanh[i] = Obj("cake" + i);
             level.kieubanh[i].SetActive(false);
         }
-        level.kem1 = new GameObject[9];
-        level.kem2 = new GameObject[9];
-        level.kem3 = new GameObject[9];
-        level.kem4 = new GameObject[9];
-        for (int i = 0; i < 9; i++)
-        {
-            level.kem1[i] = Piece("kem1 " + i, 0, 2, false);
-            level.kem2[i] = Piece("kem2 " + i, 0, 2, false);
-            level.kem3[i] = Piece("kem3 " + i, 0, 2, false);
-            level.kem4[i] = Piece("kem4 " + i, 0, 2, false);
-        }
+        level.kem1 = Pieces("kem1 ", 9);
+        level.kem2 = Pieces("kem2 ", 9);
+        level.kem3 = Pieces("kem3 ", 9);
+        level.kem4 = Pieces("kem4 ", 9);
         level.kieukem = new Image[8];
         level.binh = new GameObject[8];
         GameObject shelf = Obj("shelf"), pourSpot = Obj("pour spot");
@@ -88,11 +81,8 @@ public class Level6And7Tests : GameTest
         GameObject board = Obj("cutting board"), bench = Obj("bench", 5, 0);
         GameObject knife = Piece("knife", 3, 4);
         knife.AddComponent<CatQuaLV7>().Set("level", level).Set("target1", board).Set("target2", bench);
-        GameObject holder = Obj("spoon holder", 3.5f, -4);
-        GameObject spoon = Piece("spoon", 3.5f, -4, true, 0.4f, holder);
-        spoon.AddComponent<KhuayTayLv2>().Set("sound", level.sound).Set("target", bowl).Set("parent", holder);
-        GameObject tip = Piece("spoon tip", 3.5f, -4.8f, true, 0.3f, spoon);
-        tip.AddComponent<AudioSource>();
+        GameObject tip = SpoonTip(level.sound, bowl, 3.5f, true);
+        GameObject spoon = tip.transform.parent.gameObject;
         GameObject done = Obj("done");
         done.SetActive(false);
         tip.AddComponent<KhayAutoLv7>().Set("bot", Piece("mixture", 0, 0, false, 0.1f)).Set("currentPos", Obj("trail")).Set("effect", done).Set("target", new GameObject[0]);

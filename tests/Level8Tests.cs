@@ -42,17 +42,10 @@ public class Level8Tests : GameTest
         Piece("cake top", 0, 1, true, 2).tag = "xepdo";
         level.kieubanh = new[] { Obj("cakeA"), Obj("cakeB"), Obj("cakeC"), Obj("cakeD") };
         foreach (GameObject cake in level.kieubanh) cake.SetActive(false);
-        level.kem1 = new GameObject[5];
-        level.kem2 = new GameObject[5];
-        level.kem3 = new GameObject[5];
-        level.kem4 = new GameObject[5];
-        for (int i = 0; i < 5; i++)
-        {
-            level.kem1[i] = Piece("kem1 " + i, 0, 0, false);
-            level.kem2[i] = Piece("kem2 " + i, 0, 0, false);
-            level.kem3[i] = Piece("kem3 " + i, 0, 0, false);
-            level.kem4[i] = Piece("kem4 " + i, 0, 0, false);
-        }
+        level.kem1 = Pieces("kem1 ", 5);
+        level.kem2 = Pieces("kem2 ", 5);
+        level.kem3 = Pieces("kem3 ", 5);
+        level.kem4 = Pieces("kem4 ", 5);
         level.kem = Sprites(2);
         level.funSprite = Sprites(2);
         level.keoPre = Decorations<KeoPreLv8>("candy");
