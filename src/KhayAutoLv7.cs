@@ -37,8 +37,10 @@ public class KhayAutoLv7 : MonoBehaviour
                 audioSource.enabled = false;
                 effect.SetActive(true);
 
-                // The 1 s delay lets the effect show before the scene changes.
-                Invoke("PhaCheDone", 1f);
+                // The 1 s delay lets the effect show before the scene changes. Contact goes on
+                // meanwhile, so the call is queued only once.
+                if (!IsInvoking("PhaCheDone"))
+                    Invoke("PhaCheDone", 1f);
             }
 
         }

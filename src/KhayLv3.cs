@@ -7,8 +7,8 @@ public class KhayLv3 : MonoBehaviour
     public GameObject next;
 
 	void Update () {
-        // When countKhay equals 4, shows the done effect and loads Level4 two seconds later.
-        if(level.countKhay == 4)
+        // When countKhay equals 4, shows the done effect and loads Level4 two seconds later, once.
+        if(level.countKhay == 4 && !IsInvoking("Finish"))
         {
             level.effectDone.SetActive(true);
             Invoke("Finish", 2);

@@ -97,8 +97,9 @@ public class MyAdsManager : MonoBehaviour
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
-                // An InterstitialAd is shown only once, so a new one is created and loaded for the
-                // next call.
+                // An InterstitialAd is shown only once, so it is released and a new one is created
+                // and loaded for the next call.
+                interstitial.Destroy();
                 interstitial = new InterstitialAd(INTERSTITITALID);
                 AdRequest requestAf = new AdRequest.Builder().Build();
                 interstitial.LoadAd(requestAf);

@@ -46,7 +46,7 @@ public class XepBanhLv3 : MonoBehaviour
     }
     private IEnumerator OnMouseUp()
     {
-        if (!check)
+        if (this.enabled && !check)
         {
             // On a release off the tray, both colliders stay off during the 0.3 s return, and then
             // all cakes reopen.

@@ -52,5 +52,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { isLoaded = true; }
         public bool IsLoaded() { return isLoaded; }
         public void Show() { isShown = isLoaded; }
+        /// <summary>A released ad can't be shown again.</summary>
+        public void Destroy() { isLoaded = false; }
     }
 }

@@ -219,6 +219,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
         public void Invoke(string methodName, float time) { Host.Invoke(this, methodName, time); }
+        public bool IsInvoking(string methodName) { return Host.IsInvoking(this, methodName); }
 
         internal override Component Copy()
         {

@@ -51,6 +51,10 @@ public class Level3Tests : GameTest
         sift.AddComponent<ChayLv3>().Set("level", level).Set("bot", flour);
         Host.Frame();
         Assert.Equal(0, Soluongbanh.kieu1);
+        // A shape tapped before its mould lands stays where it is and can still be picked.
+        Host.Tap(areas[3]);
+        Host.Run(0.4f);
+        Assert.True(groups[3][3].transform.position == (Vector3)areas[3]);
 
         Host.Tap(At(sift));
         Host.Run(2.1f);
