@@ -46,9 +46,7 @@ public class Level2Tests : GameTest
         Assert.True(level.dovat[0].GetComponent<CircleCollider2D>().enabled);
         Assert.False(level.dovat[1].GetComponent<CircleCollider2D>().enabled);
 
-        Host.Press(new Vector2(-3, -4));
-        Host.DragTo(new Vector2(-3, 3));
-        Host.Release();
+        Host.Drag(new Vector2(-3, -4), new Vector2(-3, 3));
         Host.Run(0.4f);
         Assert.True(level.dovat[0].transform.position == new Vector3(-3, -4, 0));
         Assert.Equal(0, level.countStep);
@@ -56,9 +54,7 @@ public class Level2Tests : GameTest
         for (int i = 0; i < 4; i++)
         {
             Assert.True(level.dovat[i].GetComponent<CircleCollider2D>().enabled);
-            Host.Press(At(level.dovat[i]));
-            Host.DragTo(new Vector2(0, 0));
-            Host.Release();
+            Host.Drag(At(level.dovat[i]), new Vector2(0, 0));
             Host.Run(8);
             Assert.Equal(i + 1, level.countStep);
             Assert.True(level.dovat[i + 1].GetComponent<CircleCollider2D>().enabled);

@@ -68,9 +68,7 @@ public class Level3Tests : GameTest
         for (int a = 0; a < 4; a++)
         {
             GameObject mould = level.khuonbanh[mouldFor[a]];
-            Host.Press(At(mould));
-            Host.DragTo(areas[a]);
-            Host.Release();
+            Host.Drag(At(mould), areas[a]);
             Host.Run(1.5f);
             Assert.Contains("dongkhuon", mould.GetComponentInChildren<Animator>().triggers);
         }
@@ -85,9 +83,7 @@ public class Level3Tests : GameTest
 
         for (int a = 0; a < 4; a++)
         {
-            Host.Press(areas[a]);
-            Host.DragTo(new Vector2(0, 4.5f));
-            Host.Release();
+            Host.Drag(areas[a], new Vector2(0, 4.5f));
             Assert.True(groups[a][mouldFor[a]].transform.position == level.khayPos[a].transform.position);
         }
         Assert.Equal(4, level.countKhay);

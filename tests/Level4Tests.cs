@@ -55,9 +55,7 @@ public class Level4Tests : GameTest
 
         for (int i = 0; i < 4; i++)
         {
-            Host.Press(At(level.listBanhSong[i]));
-            Host.DragTo(new Vector2(0, 1));
-            Host.Release();
+            Host.Drag(At(level.listBanhSong[i]), new Vector2(0, 1));
             Assert.True(level.listBanhSong[i].transform.position == level.chaobanh[i].transform.position);
         }
         Assert.False(level.chaobanh[4].GetComponent<CircleCollider2D>().enabled);
@@ -72,9 +70,7 @@ public class Level4Tests : GameTest
         Host.Run(1.1f);
         for (int i = 0; i < 4; i++)
         {
-            Host.Press(At(level.listBanhNuong[i]));
-            Host.DragTo(At(tray));
-            Host.Release();
+            Host.Drag(At(level.listBanhNuong[i]), At(tray));
             Assert.True(level.listBanhNuong[i].transform.position == level.khayPos[i].transform.position);
         }
         Assert.True(level.effectDone.activeSelf);

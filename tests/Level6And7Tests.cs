@@ -101,9 +101,7 @@ public class Level6And7Tests : GameTest
         for (int i = 0; i < 4; i++)
         {
             Assert.True(level.dovat[i].GetComponent<CircleCollider2D>().enabled);
-            Host.Press(At(level.dovat[i]));
-            Host.DragTo(new Vector2(0, 0));
-            Host.Release();
+            Host.Drag(At(level.dovat[i]), new Vector2(0, 0));
             Host.Run(7);
         }
         Assert.Equal(3, level.countStep);

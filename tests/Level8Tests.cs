@@ -95,9 +95,7 @@ public class Level8Tests : GameTest
         Host.Run(0.5f);
         Assert.Same(level.keo.transform, candy.transform.parent);
         Assert.Equal(0, candy.GetComponent<Rigidbody2D>().gravityScale);
-        Host.Press(new Vector2(-1, 1));
-        Host.DragTo(new Vector2(-1, -6));
-        Host.Release();
+        Host.Drag(new Vector2(-1, 1), new Vector2(-1, -6));
         Assert.Equal(1, candy.GetComponent<Rigidbody2D>().gravityScale);
         Assert.Null(candy.transform.parent);
         Host.Tap(new Vector2(-2, -4));
