@@ -25,7 +25,7 @@ public class BanhQuyLv8 : MonoBehaviour
             if (!level.listBanhQuy.Contains(level.banhquyPre[count]))
             {
                 level.listBanhQuy.Add(level.banhquyPre[count]);
-                GameObject clone = Instantiate(level.banhquyPre[count], level.banhquy.transform.position, Quaternion.identity) as GameObject;
+                GameObject clone = Instantiate(level.banhquyPre[count], level.banhquy.transform.position, Quaternion.identity);
                 clone.transform.parent = level.banhquy.transform;
                 // Assigning parent keeps world scale, so local scale is reset to 1 to match the
                 // container.

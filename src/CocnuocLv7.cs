@@ -16,8 +16,8 @@ public class CocnuocLv7 : MonoBehaviour
     {
         if (check == false)
         {
-            Vector3 temp2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 pos = Camera.main.ScreenToWorldPoint(temp2);
+            Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 pos = Camera.main.ScreenToWorldPoint(mousePos);
             transform.position = pos;
         }
     }

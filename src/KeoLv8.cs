@@ -26,7 +26,7 @@ public class KeoLv8 : MonoBehaviour
             if (!level.listKeo.Contains(level.keoPre[count]))
             {
                 level.listKeo.Add(level.keoPre[count]);
-                GameObject clone = Instantiate(level.keoPre[count], level.keo.transform.position, Quaternion.identity) as GameObject;
+                GameObject clone = Instantiate(level.keoPre[count], level.keo.transform.position, Quaternion.identity);
                 clone.transform.parent = level.keo.transform;
                 // Assigning parent keeps world scale, so local scale is reset to 1 to match the
                 // container.

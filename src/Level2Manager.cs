@@ -55,7 +55,7 @@ public class Level2Manager : MonoBehaviour
 
     public void Click()
     {
-        Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20); ;
+        Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
         Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);
         GameObject effects = Instantiate(clickEffect, objPosition, Quaternion.identity);
         Destroy(effects, 1);

@@ -54,7 +54,7 @@ public class Level4Manager : MonoBehaviour {
 	{
 		Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y,20f);
 		Vector3 pos = Camera.main.ScreenToWorldPoint(mousePos);
-		GameObject clickPos = Instantiate(clickEffect,pos,Quaternion.identity) as GameObject;
+		GameObject clickPos = Instantiate(clickEffect,pos,Quaternion.identity);
 		Destroy(clickPos,1f);
 	}
 
@@ -138,12 +138,12 @@ public class Level4Manager : MonoBehaviour {
 					}
 			}
 for (var i = 0; i < listBanh.Count; i ++) {
-			var temp = Instantiate(listBanh[i],khayPos[i].transform.position, Quaternion.identity) as GameObject;
-			listBanhSong.Add(temp);
-			temp.transform.parent = khayPos[i].transform;
-			GameObject temp2 = Instantiate (listBanhChin [i], khayPos[i].transform.position, Quaternion.identity) as GameObject;
-			temp2.transform.parent = temp.transform;
-			listBanhNuong.Add(temp2);
+			var banhSong = Instantiate(listBanh[i],khayPos[i].transform.position, Quaternion.identity);
+			listBanhSong.Add(banhSong);
+			banhSong.transform.parent = khayPos[i].transform;
+			GameObject banhNuong = Instantiate (listBanhChin [i], khayPos[i].transform.position, Quaternion.identity);
+			banhNuong.transform.parent = banhSong.transform;
+			listBanhNuong.Add(banhNuong);
 			}
 		}
 }

@@ -49,8 +49,8 @@ public class Level6Manager : MonoBehaviour
     public void Click()
     {
         // A z of 20 is the distance in front of the camera at which the tap point is placed.
-        Vector3 temp2 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-        Vector3 pos = Camera.main.ScreenToWorldPoint(temp2);
+        Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+        Vector3 pos = Camera.main.ScreenToWorldPoint(mousePos);
         GameObject eff1 = Instantiate(clickEffect, pos, Quaternion.identity);
         Destroy(eff1, 1f);
     }

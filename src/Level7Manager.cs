@@ -56,7 +56,7 @@ public class Level7Manager : MonoBehaviour
     {
         Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20f);
         Vector3 objPos = Camera.main.ScreenToWorldPoint(mousePos);
-        GameObject clone = Instantiate(clickEffect, objPos, Quaternion.identity) as GameObject;
+        GameObject clone = Instantiate(clickEffect, objPos, Quaternion.identity);
         Destroy(clone, 1f);
     }
     /// <summary>

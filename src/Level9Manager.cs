@@ -70,7 +70,7 @@ public class Level9Manager : MonoBehaviour {
 		// The z of 20 is the depth in front of the camera at which the effect appears.
 		UnityEngine.Vector3 pos = new UnityEngine.Vector3(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y, 20);
 		UnityEngine.Vector3 touchPosWorld = UnityEngine.Camera.main.ScreenToWorldPoint(pos);
-		GameObject prefab = (GameObject)UnityEngine.Object.Instantiate(clickEffect, touchPosWorld, UnityEngine.Quaternion.identity);
+		GameObject prefab = UnityEngine.Object.Instantiate(clickEffect, touchPosWorld, UnityEngine.Quaternion.identity);
 		// Each tap effect removes itself after one second, so repeated taps don't pile up.
 		UnityEngine.Object.Destroy (prefab, 1F);
 	}

@@ -32,10 +32,10 @@ public class SprinkLv8 : MonoBehaviour
             if (level.listSprink.Contains(level.sprinkPre[count]) == false)
             {
                 level.listSprink.Add(level.sprinkPre[count]);
-                GameObject banhQuyPre = Instantiate(level.sprinkPre[count], level.sprink.transform.position, Quaternion.identity) as GameObject;
-                banhQuyPre.transform.parent = level.sprink.transform;
-                banhQuyPre.transform.localScale = new Vector3(1f, 1f, 1f);
-                level.listSprinkPre.Add(banhQuyPre);
+                GameObject clone = Instantiate(level.sprinkPre[count], level.sprink.transform.position, Quaternion.identity);
+                clone.transform.parent = level.sprink.transform;
+                clone.transform.localScale = new Vector3(1f, 1f, 1f);
+                level.listSprinkPre.Add(clone);
             }
         }
     }

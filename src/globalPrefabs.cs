@@ -34,8 +34,6 @@ public class globalPrefabs : ScriptableObject
 
     public static void CreatePrefabs(string preName, GameObject tempObject)
     {
-        string resultName = preName;
-
-        objectList.TryGetValue(resultName.GetHashCode(), out emptyObject);
+        objectList.TryGetValue(preName.GetHashCode(), out emptyObject);
     }
 }
