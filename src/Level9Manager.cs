@@ -49,8 +49,8 @@ public class Level9Manager : MonoBehaviour {
 			soundOff.SetActive (true);
 			soundOn.SetActive (false);
 		}
-		UnityEngine.PlayerPrefs.SetInt ("LoadLoad", 2);
-		UnityEngine.PlayerPrefs.SetInt ("nowplay", 9);
+		PlayerPrefs.SetInt ("LoadLoad", 2);
+		PlayerPrefs.SetInt ("nowplay", 9);
 		// The cakes saved by Level 8 are found by name among the Resources prefabs; the list is
 		// cleared first, since a replay of this scene loads them again.
 		globalPrefabs.objectList.Clear ();
@@ -59,57 +59,57 @@ public class Level9Manager : MonoBehaviour {
 		// panel[0] slides to panel[1]'s spot, then panel[2] to panel[3]'s; each wait covers its
 		// 0.5 s tween.
 		iTween.MoveTo(panel[0],panel[1].transform.position,0.5f);
-		yield return new UnityEngine.WaitForSeconds (0.5f);
+		yield return new WaitForSeconds (0.5f);
 		iTween.MoveTo(panel[2],panel[3].transform.position,0.5f);
-		yield return new UnityEngine.WaitForSeconds (0.6f);
+		yield return new WaitForSeconds (0.6f);
 		// The next button only takes taps once both slides are done.
-		next.GetComponent<UnityEngine.CircleCollider2D> ().enabled = true;
+		next.GetComponent<CircleCollider2D> ().enabled = true;
 	}
 
 	public void Click(){
 		// The z of 20 is the depth in front of the camera at which the effect appears.
-		UnityEngine.Vector3 pos = new UnityEngine.Vector3(UnityEngine.Input.mousePosition.x,UnityEngine.Input.mousePosition.y, 20);
-		UnityEngine.Vector3 touchPosWorld = UnityEngine.Camera.main.ScreenToWorldPoint(pos);
-		GameObject prefab = UnityEngine.Object.Instantiate(clickEffect, touchPosWorld, UnityEngine.Quaternion.identity);
+		Vector3 pos = new Vector3(Input.mousePosition.x,Input.mousePosition.y, 20);
+		Vector3 touchPosWorld = Camera.main.ScreenToWorldPoint(pos);
+		GameObject prefab = Instantiate(clickEffect, touchPosWorld, Quaternion.identity);
 		// Each tap effect removes itself after one second, so repeated taps don't pile up.
-		UnityEngine.Object.Destroy (prefab, 1F);
+		Destroy (prefab, 1F);
 	}
 
 	void DiaBanh(){
 
 		// Uses diabanh[1] to diabanh[4], so the array needs at least five entries; each item is
 		// parented to its plate at scale 1.
-		GameObject bot1 = (GameObject) UnityEngine.Object.Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString1), diabanh[1].transform.position, UnityEngine.Quaternion.identity);
+		GameObject bot1 = (GameObject) Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString1), diabanh[1].transform.position, Quaternion.identity);
 		bot1.transform.parent = diabanh [1].transform;
-		bot1.transform.localScale = new UnityEngine.Vector3 (1F, 1F, 1F);
-		GameObject bot2 = (GameObject) UnityEngine.Object.Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString2), diabanh[2].transform.position, UnityEngine.Quaternion.identity);
+		bot1.transform.localScale = new Vector3 (1F, 1F, 1F);
+		GameObject bot2 = (GameObject) Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString2), diabanh[2].transform.position, Quaternion.identity);
 		bot2.transform.parent = diabanh [2].transform;
-		bot2.transform.localScale = new UnityEngine.Vector3 (1F, 1F, 1F);
-		GameObject bot3 = (GameObject) UnityEngine.Object.Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString3), diabanh[3].transform.position, UnityEngine.Quaternion.identity);
+		bot2.transform.localScale = new Vector3 (1F, 1F, 1F);
+		GameObject bot3 = (GameObject) Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString3), diabanh[3].transform.position, Quaternion.identity);
 		bot3.transform.parent = diabanh [3].transform;
-		bot3.transform.localScale = new UnityEngine.Vector3 (1F, 1F, 1F);
-		GameObject bot4 = (GameObject) UnityEngine.Object.Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString4), diabanh[4].transform.position, UnityEngine.Quaternion.identity);
+		bot3.transform.localScale = new Vector3 (1F, 1F, 1F);
+		GameObject bot4 = (GameObject) Instantiate(globalPrefabs.getPrefab (Soluongbanh.preString4), diabanh[4].transform.position, Quaternion.identity);
 		bot4.transform.parent = diabanh [4].transform;
-		bot4.transform.localScale = new UnityEngine.Vector3 (1F, 1F, 1F);
+		bot4.transform.localScale = new Vector3 (1F, 1F, 1F);
 	}
 
 	public IEnumerator TakePic(){
 		// Turns the button off first so another press can't start a second capture.
-		takePicture.GetComponent<UnityEngine.CircleCollider2D>().enabled = false;
-		takePicture.GetComponent<UnityEngine.SpriteRenderer> ().enabled = false;
+		takePicture.GetComponent<CircleCollider2D>().enabled = false;
+		takePicture.GetComponent<SpriteRenderer> ().enabled = false;
 		sound.TakePic ();
 		Click ();
 		// Settings are hidden and a 0.1 s wait lets a frame draw without them before the capture.
 		setting.SetActive (false);
-		yield return new UnityEngine.WaitForSeconds (0.1f);
+		yield return new WaitForSeconds (0.1f);
 		take.CaptureScreen ();
-		yield return new UnityEngine.WaitForSeconds (0.1f);
+		yield return new WaitForSeconds (0.1f);
 		background.SetActive (true);
 		// The frame grows to 0.18 over one second; save and exit only take taps after it finishes.
-		iTween.ScaleTo (khunghinh.gameObject, new UnityEngine.Vector3 (0.18f, 0.18f, 0.18f), 1F);
-		yield return new UnityEngine.WaitForSeconds (1F);
-		savePic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = true;
-		exitPic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = true;
+		iTween.ScaleTo (khunghinh.gameObject, new Vector3 (0.18f, 0.18f, 0.18f), 1F);
+		yield return new WaitForSeconds (1F);
+		savePic.GetComponent<BoxCollider2D> ().enabled = true;
+		exitPic.GetComponent<BoxCollider2D> ().enabled = true;
 	}
 		
 	public IEnumerator SavePic(){
@@ -117,12 +117,12 @@ public class Level9Manager : MonoBehaviour {
 		Click ();
 		sound.SuccessOne ();
 		// Both buttons go off at once so neither can fire again while the frame shrinks.
-		savePic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = false;
-		exitPic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = false;
-		iTween.ScaleTo (khunghinh.gameObject, UnityEngine.Vector3.zero, 1F);
+		savePic.GetComponent<BoxCollider2D> ().enabled = false;
+		exitPic.GetComponent<BoxCollider2D> ().enabled = false;
+		iTween.ScaleTo (khunghinh.gameObject, Vector3.zero, 1F);
 		effectDone.SetActive (true);
 		// Gives the done effect two seconds before the finish screen starts.
-		yield return new UnityEngine.WaitForSeconds (2F);
+		yield return new WaitForSeconds (2F);
 		background.SetActive (true);
 		StartCoroutine(finishLevel.FinishDone ());
 	}
@@ -132,11 +132,11 @@ public class Level9Manager : MonoBehaviour {
 		// Brings back the settings and picture button that TakePic hid, then hides the background
 		// again.
 		setting.SetActive (true);
-		savePic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = false;
-		exitPic.GetComponent<UnityEngine.BoxCollider2D> ().enabled = false;
-		iTween.ScaleTo (khunghinh.gameObject, UnityEngine.Vector3.zero, 1F);
-		takePicture.GetComponent<UnityEngine.SpriteRenderer> ().enabled = true;
-		takePicture.GetComponent<UnityEngine.CircleCollider2D>().enabled = true;
+		savePic.GetComponent<BoxCollider2D> ().enabled = false;
+		exitPic.GetComponent<BoxCollider2D> ().enabled = false;
+		iTween.ScaleTo (khunghinh.gameObject, Vector3.zero, 1F);
+		takePicture.GetComponent<SpriteRenderer> ().enabled = true;
+		takePicture.GetComponent<CircleCollider2D>().enabled = true;
 		background.SetActive (false);
 	}
 }

@@ -67,7 +67,7 @@ public class MyAdsManager : MonoBehaviour
 
     public static void ShowBanner()
     {
-        if (UnityEngine.Application.isEditor)
+        if (Application.isEditor)
             return;
 
         if (bannerView != null)
@@ -76,7 +76,7 @@ public class MyAdsManager : MonoBehaviour
 
     public static void HideBanner()
     {
-        if (UnityEngine.Application.isEditor)
+        if (Application.isEditor)
             return;
 
         bannerView.Hide();
@@ -91,7 +91,7 @@ public class MyAdsManager : MonoBehaviour
         if(numAdsShow < 10)
         {
             numAdsShow++;
-            if (UnityEngine.Application.isEditor)
+            if (Application.isEditor)
             return;
 
             if (interstitial.IsLoaded())

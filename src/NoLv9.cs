@@ -1,22 +1,22 @@
 using UnityEngine;
 
-public class NoLv9 : UnityEngine.MonoBehaviour {
+public class NoLv9 : MonoBehaviour {
 	public Level9Manager level;
 	public int count;
-	public UnityEngine.GameObject currentPos;
+	public GameObject currentPos;
 	void OnMouseDown () {
 		currentPos.transform.position = transform.position;
 	}
 	void OnMouseUp () {
 		// Picks the bow only if this option moved under 0.1 units in x since the press.
-		if (UnityEngine.Mathf.Abs (transform.position.x - currentPos.transform.position.x) < 0.1f) {
+		if (Mathf.Abs (transform.position.x - currentPos.transform.position.x) < 0.1f) {
 			level.Click ();
 			level.sound.KhenDep ();
-			level.next.GetComponent<UnityEngine.Animator> ().enabled = true;
-			level.next.GetComponent<UnityEngine.CircleCollider2D> ().enabled = true;
-			level.no.GetComponent<UnityEngine.SpriteRenderer> ().enabled = true;
+			level.next.GetComponent<Animator> ().enabled = true;
+			level.next.GetComponent<CircleCollider2D> ().enabled = true;
+			level.no.GetComponent<SpriteRenderer> ().enabled = true;
 			// count must be a valid index into noSprite.
-			level.no.GetComponent<UnityEngine.SpriteRenderer> ().sprite = level.noSprite [count];
+			level.no.GetComponent<SpriteRenderer> ().sprite = level.noSprite [count];
 		}
 	}
 }

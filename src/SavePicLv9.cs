@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SavePicLv9 : UnityEngine.MonoBehaviour {
+public class SavePicLv9 : MonoBehaviour {
 	public Level9Manager level;
 	/// <summary>
 	/// OnMouseDrag repeats every frame while held; level.SavePic turns the save collider off at

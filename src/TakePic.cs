@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TakePic : UnityEngine.MonoBehaviour {
+public class TakePic : MonoBehaviour {
 	public Level9Manager level;
 
 	void OnMouseDown () {

@@ -1,15 +1,15 @@
 using UnityEngine;
 
-public class UILv9 : UnityEngine.MonoBehaviour {
+public class UILv9 : MonoBehaviour {
 	public int count;
 	public Level9Manager level;
-	public UnityEngine.GameObject currentPos;
+	public GameObject currentPos;
 	void OnMouseDown () {
 		currentPos.transform.position = transform.position;
 	}
 	void OnMouseUp () {
 		// Counts as a tap only if this tab moved under 0.1 units in x since the press.
-		if (UnityEngine.Mathf.Abs( transform.position.x - currentPos.transform.position.x )  < 0.1) {
+		if (Mathf.Abs( transform.position.x - currentPos.transform.position.x )  < 0.1) {
 			// Hides every option set, then shows only the one for count and slides its panel in.
 			for (int i = 0; i < level.uiChange.Length; i++) {
 				level.uiChange [i].SetActive (false);
