@@ -18,7 +18,7 @@ public class BackHome : MonoBehaviour
     }
     IEnumerator Click()
     {
-        // Sticks the BackHome text to the start of the scene while the shrink animation runs.
+        // Shrinks the button to 0.8 of its size as the press feedback.
         iTween.ScaleTo(gameObject, new Vector3(0.8f, 0.8f, 0.8f), 0.5f);
         // Waiting the full 0.5 s lets the shrink finish before the Start scene loads.
         yield return new WaitForSeconds(0.5f);
