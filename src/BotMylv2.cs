@@ -25,8 +25,8 @@ public class BotMylv2 : MonoBehaviour
         {
             // Z of 20 is the distance from the camera at which the pointer is projected, so the
             // dragged object stays on that plane.
-            Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);      
-            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);        
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);      
+            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePosition);        
             transform.position = objPosition;
         }
     }

@@ -22,8 +22,8 @@ public class CocNuocLv2 : MonoBehaviour
     {
         if (check == false)
         {
-            Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);      
-            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);        
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);      
+            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePosition);        
             transform.position = objPosition;
         }
     }

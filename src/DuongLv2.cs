@@ -24,8 +24,8 @@ public class DuongLv2 : MonoBehaviour
         if (check == false)
         {
             // Z of 20 keeps the dragged object on a plane at that distance from the camera.
-            Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);                   
-            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);                   
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);                   
+            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePosition);                   
             transform.position = objPosition;
         }
     }

@@ -12,12 +12,12 @@ public class KhuayTayBoxLv2 : MonoBehaviour
     public GameObject currentPos;
     public GameObject[] target;
     public float time;
-    AudioSource audioSorce;
+    AudioSource audioSource;
     bool check;
 
     void Start()
     {
-        audioSorce = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -59,16 +59,16 @@ public class KhuayTayBoxLv2 : MonoBehaviour
                 // moving time, and off in between.
                 if(time < 0.5f || (time > 1.0f && time < 1.5f) || (time > 2.0f && time < 2.5f) || (time > 3.0f && time < 3.5f) || (time > 4.0f && time < 4.5f) || (time > 5.0f && time < 5.5f))
                 {
-                    audioSorce.enabled = true;
+                    audioSource.enabled = true;
                 }
                 else
                 {
-                    audioSorce.enabled = false;
+                    audioSource.enabled = false;
                 }
 
                 if(time > 5.5f)
                 {
-                    audioSorce.enabled = false;
+                    audioSource.enabled = false;
                     // Clearing check stops all further work in Update after completion.
                     check = false;
                     GetComponent<CircleCollider2D>().enabled = false;
@@ -82,7 +82,7 @@ public class KhuayTayBoxLv2 : MonoBehaviour
             }
             else if (currentPos.transform.position == transform.position)
             {
-                audioSorce.enabled = false;
+                audioSource.enabled = false;
                 bot.GetComponent<Animator>().enabled = false;
             }
         }

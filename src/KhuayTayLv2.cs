@@ -13,8 +13,8 @@ public class KhuayTayLv2 : MonoBehaviour
         // dragging after that.
         if(enabled == true)
         {
-            Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);
+            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+            Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePosition);
             transform.position = objPosition;
         }
     }

@@ -55,8 +55,8 @@ public class Level2Manager : MonoBehaviour
 
     public void Click()
     {
-        Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
-        Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePositon);
+        Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 20);
+        Vector3 objPosition = Camera.main.ScreenToWorldPoint(mousePosition);
         GameObject effects = Instantiate(clickEffect, objPosition, Quaternion.identity);
         Destroy(effects, 1);
     }

@@ -11,7 +11,7 @@ public class MyAdsManager : MonoBehaviour
     static InterstitialAd interstitial;
 
     static string BANNERID = "YOUR_BANNER_AD_UNIT_ID";
-    static string INTERSTITITALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+    static string INTERSTITIALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
     public static string myURL = "market://search?q=pub:Sample Kids Studio";
 
@@ -48,7 +48,7 @@ public class MyAdsManager : MonoBehaviour
         if (interstitial != null)
             return;
 
-        interstitial = new InterstitialAd(INTERSTITITALID);
+        interstitial = new InterstitialAd(INTERSTITIALID);
         AdRequest requestAf = new AdRequest.Builder().Build();
         interstitial.LoadAd(requestAf);
         
@@ -100,7 +100,7 @@ public class MyAdsManager : MonoBehaviour
                 // An InterstitialAd is shown only once, so it is released and a new one is created
                 // and loaded for the next call.
                 interstitial.Destroy();
-                interstitial = new InterstitialAd(INTERSTITITALID);
+                interstitial = new InterstitialAd(INTERSTITIALID);
                 AdRequest requestAf = new AdRequest.Builder().Build();
                 interstitial.LoadAd(requestAf);
             }

@@ -9,13 +9,13 @@ public class PolycyStart : MonoBehaviour
     public GameObject ok;
     public GameObject bg;
 
-    private AudioSource audioSourse;
+    private AudioSource audioSource;
     
     
     // Use this for initialization
     void Start()
     {
-        audioSourse = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         
     }
 
@@ -37,7 +37,7 @@ public class PolycyStart : MonoBehaviour
         
         yield return new WaitForSeconds(1);
 
-        audioSourse.Play();
+        audioSource.Play();
         yield return new WaitForSeconds(2);
     }
 }
