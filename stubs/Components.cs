@@ -1,9 +1,11 @@
 // Stand-in for the Unity engine, not Unity's code: the plain components the game's scripts use
 // (rendering, sound, camera, 2D colliders), the screen capture and scene loading.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.IO.Hashing;
 
 namespace UnityEngine
 {
@@ -171,8 +173,6 @@ namespace UnityEngine
 
     public static class ImageConversion
     {
-        static uint[] crcTable;
-
         /// <summary>An 8-bit RGBA PNG file of the texture.</summary>
         public static byte[] EncodeToPNG(this Texture2D tex)
         {
@@ -186,8 +186,8 @@ namespace UnityEngine
                 }
             }
             var header = new byte[13];
-            WriteBigEndian(header, 0, (uint)tex.width);
-            WriteBigEndian(header, 4, (uint)tex.height);
+            BinaryPrimitives.WriteUInt32BigEndian(header.AsSpan(0), (uint)tex.width);
+            BinaryPrimitives.WriteUInt32BigEndian(header.AsSpan(4), (uint)tex.height);
             header[8] = 8;
             header[9] = 6;
             var png = new MemoryStream();
@@ -201,33 +201,11 @@ namespace UnityEngine
         static void WriteChunk(Stream png, string type, byte[] data)
         {
             var chunk = new byte[data.Length + 12];
-            WriteBigEndian(chunk, 0, (uint)data.Length);
+            BinaryPrimitives.WriteUInt32BigEndian(chunk.AsSpan(0), (uint)data.Length);
             for (int i = 0; i < 4; i++) chunk[4 + i] = (byte)type[i];
             data.CopyTo(chunk, 8);
-            WriteBigEndian(chunk, chunk.Length - 4, Crc(chunk, 4, data.Length + 4));
+            BinaryPrimitives.WriteUInt32BigEndian(chunk.AsSpan(chunk.Length - 4), Crc32.HashToUInt32(chunk.AsSpan(4, data.Length + 4)));
             png.Write(chunk);
-        }
-
-        static uint Crc(byte[] bytes, int start, int count)
-        {
-            if (crcTable == null)
-            {
-                crcTable = new uint[256];
-                for (uint n = 0; n < 256; n++)
-                {
-                    uint c = n;
-                    for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-                    crcTable[n] = c;
-                }
-            }
-            uint crc = 0xFFFFFFFFu;
-            for (int i = start; i < start + count; i++) crc = crcTable[(crc ^ bytes[i]) & 0xFF] ^ (crc >> 8);
-            return crc ^ 0xFFFFFFFFu;
-        }
-
-        static void WriteBigEndian(byte[] bytes, int at, uint value)
-        {
-            for (int i = 0; i < 4; i++) bytes[at + i] = (byte)(value >> (24 - 8 * i));
         }
     }
 }
